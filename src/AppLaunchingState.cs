@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AppLaunchingState : MonoBehaviour {
+	public CarMeshManager _carMeshMgr;
+	
+	private float endDisplay;
+	private readonly float displayRate = 1.0f;
+	
+	void Start() {
+		_carMeshMgr.SelectMesh(AchievementManager.Instance.GetOptionLevel(AchievementManager.Option.CarColor));
+		SoundSettingsRENLABEX.Instance.ApplyEnableSounds();
+	}
+	
+	void OnEnable() {
+		endDisplay = MyTime.CurrentTime + displayRate;
+	}
+	
+	public void TransitionToNextState() {
+		AppStateManager.Instance.TransitionToState(AppStateManager.StateName.MainMenu);
+	}
+}

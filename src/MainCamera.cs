@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MainCamera : MonoBehaviour {
+	public static MainCamera Instance;
+	
+	void Awake() {
+		Instance = this;
+	}
+}
