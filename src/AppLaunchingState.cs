@@ -15,6 +15,12 @@ public class AppLaunchingState : MonoBehaviour {
 		endDisplay = MyTime.CurrentTime + displayRate;
 	}
 	
+	void Update() {
+		if (MyTime.CurrentTime >= endDisplay) {
+			TransitionToNextState();
+		}
+	}
+	
 	public void TransitionToNextState() {
 		AppStateManager.Instance.TransitionToState(AppStateManager.StateName.MainMenu);
 	}

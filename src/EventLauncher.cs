@@ -33,8 +33,6 @@ public class EventLauncher : MonoBehaviour
 
     public void LaunchGameEvent()
     {
-        // GameExitToMainMenu has no case here and falls to the default log, so this component
-        // cannot raise that event.
         switch (TypeOfEvent)
         {
             case EventManager.TypesOfEvent.LeftSideCollided:
@@ -81,6 +79,9 @@ public class EventLauncher : MonoBehaviour
                 break;
             case EventManager.TypesOfEvent.GamePausedForTutorial:
                 EventManager.InvokeGamePausedForTutorial();
+                break;
+            case EventManager.TypesOfEvent.GameExitToMainMenu:
+                EventManager.InvokeGameExitToMainMenu();
                 break;
             case EventManager.TypesOfEvent.ShopPurchaseFailed:
                 EventManager.InvokeShopPurchaseFailed();

@@ -26,12 +26,23 @@ public class ObjectFactory
 
     public GameObject CreateObject(int index)
     {
-        return null;
+        if (index < 0 || index >= Blueprints.Count)
+        {
+            Debug.Log("ObjectFactory: no blueprint at index " + index);
+            return null;
+        }
+        return (GameObject)GameObject.Instantiate(Blueprints[index], Vector3.zero, Quaternion.identity);
     }
 
     public GameObject CreateObject(string objectName)
     {
-        return null;
+        GameObject blueprint = Blueprints.Find(b => b.name == objectName);
+        if (blueprint == null)
+        {
+            Debug.Log("ObjectFactory: no blueprint named " + objectName);
+            return null;
+        }
+        return (GameObject)GameObject.Instantiate(blueprint, Vector3.zero, Quaternion.identity);
     }
 
     public GameObject CreateFirstObject()
