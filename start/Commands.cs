@@ -64,8 +64,10 @@ public static class Commands {
 	}
 
 	/// <summary>
-	/// Prints the screen: labels, sprites, buttons, the GUI.Label texts of the last OnGUI pass and
-	/// the road ahead of the car.
+	/// Prints the screen: labels, sprites (a child as PARENT/NAME), buttons, the GUI.Label texts of
+	/// the last OnGUI pass; in the game also the car (colour, lane, place, turn, lane marker, speed,
+	/// field of view, lane shifts and grazes), the effects, and during a run the road ahead, one line
+	/// for the same tag at the same distance.
 	/// </summary>
 	public static void Show(TextWriter output) {
 		foreach (GameObject go in Engine.ActiveObjects()) {
@@ -74,10 +76,11 @@ public static class Commands {
 				output.WriteLine("label " + go.name + ": " + label.text.Replace("\n", " / "));
 			}
 			UISprite sprite = go.GetComponent<UISprite>();
+			string spriteName = go.transform.parent == null ? go.name : go.transform.parent.name + "/" + go.name;
 			if (sprite is UIFilledSprite filled) {
-				output.WriteLine("sprite " + go.name + " fill " + filled.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+				output.WriteLine("sprite " + spriteName + " fill " + filled.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 			} else if (sprite != null) {
-				output.WriteLine("sprite " + go.name);
+				output.WriteLine("sprite " + spriteName);
 			}
 		}
 		string buttons = string.Join(" ", Engine.ActiveObjects().Where(go => go.GetComponent<GUIClickEventReceiver>() != null).Select(go => go.name));
@@ -92,14 +95,47 @@ public static class Commands {
 			return;
 		}
 		Vector3 position = car.transform.position;
-		output.WriteLine(string.Format(CultureInfo.InvariantCulture, "car: lane {0} x {1:0.00} y {2:0.00}", LaneManager.Instance.CurrentLane, position.x, position.y));
+		float turn = car.transform.localEulerAngles.y;
+		GameObject colour = car.GetComponentInChildren<CarMeshManager>().normalMeshes.FirstOrDefault(mesh => mesh.activeSelf);
+		output.WriteLine(string.Format(CultureInfo.InvariantCulture, "car: {0} lane {1} x {2:0.00} y {3:0.00} turn {4:0} marker {5:0.00} speed {6:0} fov {7:0.0} shifts {8} grazes {9}",
+			colour == null ? "-" : colour.name, LaneManager.Instance.CurrentLane, position.x, position.y, (int)Math.Round(turn > 180f ? turn - 360f : turn),
+			LaneManager.Instance._laneMarker.transform.position.x, GameManager.Instance.ScrollVelocity, Camera.main == null ? 0f : Camera.main.fov,
+			GameManager.Instance.LaneShiftCount, GameManager.Instance.GrazeCount));
+		ShowEffects(output);
+		PlayerStateManager player = PlayerStateManager.Instance;
+		if (player != null && player.CurrentState == player.State[(int)PlayerStateManager.StateName.Standby]) {
+			return;
+		}
 		var ahead = Engine.ActiveObjects()
 			.Where(go => go.tag != "Untagged" && go.GetComponent<Collider>() != null && go.GetComponent<Collider>().enabled)
 			.Select(go => new { go.tag, go.transform.position.x, distance = go.transform.position.z - position.z })
 			.Where(item => item.distance >= 0f && item.distance <= 60f)
-			.OrderBy(item => item.distance);
-		foreach (var item in ahead) {
-			output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} x {1:0.0} at {2:0.0}", item.tag, item.x, item.distance));
+			.GroupBy(item => item.tag + " x {0} at " + item.distance.ToString("0.0", CultureInfo.InvariantCulture))
+			.OrderBy(row => row.First().distance);
+		foreach (var row in ahead) {
+			output.WriteLine("  " + string.Format(row.Key, string.Join(" ", row.Select(item => item.x.ToString("0.0", CultureInfo.InvariantCulture)))));
 		}
+	}
+
+	/// <summary>
+	/// The effects line: listener and music on or off, the camera shake left, and the particle
+	/// systems that are playing and emitting.
+	/// </summary>
+	static void ShowEffects(TextWriter output) {
+		AudioListener listener = Engine.ActiveObjects().Select(go => go.GetComponent<AudioListener>()).FirstOrDefault(found => found != null);
+		GameObject music = Engine.Find("BGM1");
+		string line = "fx: sound " + (listener != null && listener.enabled ? "on" : "off");
+		line += ", music " + (music != null && music.GetComponentsInChildren<AudioSource>().Any(source => source.isPlaying) ? "on" : "off");
+		CamShakeScript shake = Camera.main == null ? null : Camera.main.GetComponent<CamShakeScript>();
+		if (shake != null && shake.shakeIntensityAndDuration > 0f) {
+			line += ", shake " + shake.shakeIntensityAndDuration.ToString("0.00", CultureInfo.InvariantCulture);
+		}
+		foreach (GameObject go in Engine.ActiveObjects()) {
+			ParticleSystem particles = go.GetComponent<ParticleSystem>();
+			if (particles != null && particles.isPlaying && particles.enableEmission) {
+				line += ", " + go.name;
+			}
+		}
+		output.WriteLine(line);
 	}
 }

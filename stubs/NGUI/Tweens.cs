@@ -1,5 +1,5 @@
 // Stand-in for NGUI's tweens (UITweener, TweenColor, TweenPosition): Play(forward) runs in Update
-// toward `to` (forward) or `from` over the duration; Reset() puts the start value back.
+// toward `to` (forward) or `from` over the duration, in unscaled time; Reset() puts the start value back.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
@@ -21,7 +21,8 @@ public abstract class UITweener : MonoBehaviour {
 
 	void Update() {
 		if (!playing) return;
-		float step = duration > 0f ? Time.deltaTime / duration : 1f;
+		// NGUI's tweens ignore the time scale by default, so they also run while the game is paused.
+		float step = duration > 0f ? Engine.FrameTime / duration : 1f;
 		factor = Mathf.Clamp01(factor + (forward ? step : -step));
 		Sample(factor);
 		if (factor == (forward ? 1f : 0f)) playing = false;
