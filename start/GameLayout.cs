@@ -458,7 +458,8 @@ public static class GameLayout {
 	/// <summary>
 	/// A segment blueprint: pivot at its far end, reaching 240 back; a ground of layer 8 with its
 	/// top at y 0; sets 0 to 2 hold the tutorial, sets 3 and up a row of each kind of obstacle
-	/// placed by the set's number. Blueprints stay inactive; the factory hands out copies.
+	/// placed by the set's number (twelve orange cones in a row, enough for combo level 2).
+	/// Blueprints stay inactive; the factory hands out copies.
 	/// </summary>
 	static GameObject Segment(int set) {
 		GameObject root = new GameObject("Segment " + set);
@@ -470,11 +471,11 @@ public static class GameLayout {
 			bool hole = set >= 5 && set % 2 == 1;
 			int holeLane = (set + 4) % 6;
 			Ground(root, hole ? holeLane : -1, -40f);
-			for (int i = 0; i < 5; i++) {
-				Cone(root, "PointAddObstacle", set % 7, -200f + 6f * i);
+			for (int i = 0; i < 12; i++) {
+				Cone(root, "PointAddObstacle", set % 7, -220f + 5f * i);
 			}
-			Cone(root, "PointSubtractObstacle", (set + 1) % 7, -150f);
-			Cone(root, "PointSubtractObstacle", (set + 1) % 7, -144f);
+			Cone(root, "PointSubtractObstacle", (set + 1) % 7, -140f);
+			Cone(root, "PointSubtractObstacle", (set + 1) % 7, -134f);
 			Box(root, "Wall", "ReboundObstacle", new Vector3(LaneX(set % 6) + 1.25f, 0.75f, -120f), new Vector3(0.2f, 1.5f, 16f), false);
 			Box(root, "Ramp", "RampObstacle", new Vector3(LaneX((set + 2) % 7), 0.5f, -90f), new Vector3(2f, 1f, 8f), false);
 			if (set >= 5) {

@@ -9,9 +9,9 @@ using Xunit;
 
 /// <summary>
 /// One test per game job of DESIGN section 7 (1 to 16), each through GameLayout driven by typed
-/// commands. The road: a run from the beginning meets set 3 from distance 710 (orange cones in
-/// lane 3, blue cones in lane 4, a wall between lanes 3 and 4), set 4 (a ramp in lane 6), set 5 (a
-/// barrier in lane 1, a hole under lanes 3 and 4), ... set 11 (a barrier in lane 0).
+/// commands. The road: a run from the beginning meets set 3 from distance 710 (twelve orange cones
+/// in lane 3, blue cones in lane 4, a wall between lanes 3 and 4), set 4 (a ramp in lane 6), set 5
+/// (a barrier in lane 1, a hole under lanes 3 and 4), ... set 11 (a barrier in lane 0).
 /// </summary>
 public class GameJobTests {
 	const BuildControlValues.TargetPlatform PC = BuildControlValues.TargetPlatform.PC;
@@ -120,7 +120,7 @@ public class GameJobTests {
 			Assert.Contains("label Checkpoint: Checkpoint!", start);
 			Assert.Contains("speed 28", start);
 			Assert.Equal("1", Label(start, "Point Value Level"));
-			Assert.Contains("PointSubtractObstacle x 3.5", start);
+			Assert.Contains("PointAddObstacle x 1.0", start);
 			string run = Until(h, "label Point Value Level: 2", 40f, 1f);
 			Assert.Contains("FatalObstacle x", run);
 			Assert.True(Number(run, "label Distance:") >= 1000f);
@@ -152,29 +152,33 @@ public class GameJobTests {
 
 	[Fact]
 	public void Job05_OrangeConesScoreByValueAndComboFillTheMeterAndBurst() {
-		using (Harness h = Seeded(PC)) {
-			string before = h.Run("click play", "wait 0.3", "show");
+		using (Harness h = Seeded(PC, "Upgrade02=2")) {
+			string before = h.Run("click play", "wait 0.1", "show");
 			Assert.Equal("0", Label(before, "Points"));
 			Assert.Contains("sprite Combo Meter/Foreground fill 0.99", before);
-			string after = h.Run("wait 1.7", "show");
-			Assert.Equal("34", Label(after, "Points"));
-			Assert.Equal("1", Label(after, "Combo Level"));
-			Assert.True(Number(after, "Foreground fill") < 0.8f);
-			Assert.True(Played("PointsAdd"));
-			Assert.Equal(34, Engine.Find("PointBurst").GetComponent<ParticleSystem>().particleCount);
+			string middle = h.Run("wait 1", "show");
+			Assert.Equal("1", Label(middle, "Combo Level"));
+			Assert.Equal(1f, Engine.Find("PointsAdd").GetComponentsInChildren<AudioSource>().Max(source => source.pitch));
+			string after = h.Run("wait 1.5", "show");
+			Assert.Equal("100", Label(after, "Points"));
+			Assert.Equal("2", Label(after, "Combo Level"));
+			Assert.True(Number(after, "Foreground fill") < 0.5f);
+			Assert.Equal(1.02f, Engine.Find("PointsAdd").GetComponentsInChildren<AudioSource>().Max(source => source.pitch));
+			Assert.Equal(100, Engine.Find("PointBurst").GetComponent<ParticleSystem>().particleCount);
 		}
 	}
 
 	[Fact]
 	public void Job06_BlueConesBreakTheComboAndTakePointsNeverBelowZero() {
 		using (Harness h = Seeded(PC)) {
-			string empty = h.Run("click play", "key D", "wait 3", "show");
+			string empty = h.Run("click play", "key D", "wait 3.5", "show");
 			Assert.Equal("0", Label(empty, "Points"));
 			Assert.True(Played("PointsSubtract"));
-			string cones = Until(h, "label Points: 34", 12f);
-			Assert.Contains("label Combo Level: 1", cones);
+			string cones = h.Run("key Escape", "click pausedRestart", "wait 2.4", "show");
+			Assert.Equal("90", Label(cones, "Points"));
+			Assert.Equal("1", Label(cones, "Combo Level"));
 			string hit = h.Run("key D", "wait 1.5", "show");
-			Assert.Equal("24", Label(hit, "Points"));
+			Assert.Equal("80", Label(hit, "Points"));
 			Assert.Equal("0", Label(hit, "Combo Level"));
 			Assert.Contains("sprite Combo Meter/Foreground fill 0.99", hit);
 		}
@@ -214,7 +218,7 @@ public class GameJobTests {
 			Assert.Equal(points, Pref(h, "HighestAccumulatedPointsInOneGame"));
 			Assert.True(float.Parse(Pref(h, "FarthestDistanceAchievedInOneLife"), CultureInfo.InvariantCulture) > 2000f);
 			Assert.Equal("1", Pref(h, "Achievement00"));
-			Assert.Equal("1", Pref(h, "Achievement04"));
+			Assert.Equal("1", Pref(h, "Achievement01"));
 		}
 	}
 
@@ -224,37 +228,37 @@ public class GameJobTests {
 			h.Run("click play");
 			Until(h, "Died by falling.", 30f, 1f);
 			Assert.Contains("buttons: gameOverContinue gameOverRestart gameOverQuit", h.Run("wait 0.1", "show"));
-			Assert.Equal("134", Pref(h, "AccumulatedPoints"));
+			Assert.Equal("190", Pref(h, "AccumulatedPoints"));
 			string continued = h.Run("click gameOverContinue", "wait 0.5", "show");
 			Assert.Equal("2", Label(continued, "Extra Lives"));
-			Assert.Equal("34", Label(continued, "Points"));
+			Assert.Equal("90", Label(continued, "Points"));
 			Assert.True(Number(continued, "label Distance:") < 20f);
 			Until(h, "Died by fatal head-on collision.", 20f, 1f);
-			string restarted = h.Run("click gameOverRestart", "wait 0.5", "show");
+			string restarted = h.Run("click gameOverRestart", "wait 0.2", "show");
 			Assert.Equal("3", Label(restarted, "Extra Lives"));
 			Assert.Equal("0", Label(restarted, "Points"));
 			Until(h, "Died by falling.", 30f, 1f);
 			string menu = h.Run("click gameOverQuit", "wait 0.1", "show");
 			Assert.Contains("label Title: Main Menu", menu);
-			Assert.Equal("168", Label(menu, "Credits"));
+			Assert.Equal("280", Label(menu, "Credits"));
 		}
 	}
 
 	[Fact]
 	public void Job10_PauseStopsTheRunThenContinuesRestartsOrQuitsBankingThePoints() {
 		using (Harness h = Seeded(PC)) {
-			h.Run("click play", "wait 2");
+			h.Run("click play", "wait 2.6");
 			string paused = h.Run("key Escape", "show");
 			Assert.Contains("label Title: Paused", paused);
 			Assert.Contains("buttons: pausedContinue pausedRestart pausedQuit", paused);
 			Assert.Equal(paused, h.Run("wait 1", "show"));
 			string resumed = h.Run("click pausedContinue", "wait 0.5", "show");
-			Assert.Equal("34", Label(resumed, "Points"));
+			Assert.Equal("90", Label(resumed, "Points"));
 			string restarted = h.Run("key Escape", "click pausedRestart", "wait 0.2", "show");
 			Assert.Equal("0", Label(restarted, "Points"));
 			Assert.Contains("speed 28", restarted);
-			string menu = h.Run("wait 2", "key S", "click pausedQuit", "wait 0.1", "show");
-			Assert.Equal("68", Label(menu, "Credits"));
+			string menu = h.Run("wait 2.6", "key S", "click pausedQuit", "wait 0.1", "show");
+			Assert.Equal("180", Label(menu, "Credits"));
 		}
 	}
 
@@ -350,7 +354,7 @@ public class GameJobTests {
 			h.Run("click play");
 			Until(h, "Died by falling.", 30f, 1f);
 			h.Run("wait 0.1");
-			Assert.Equal(new[] { 34 }, GameJolt.GameJoltService.GetScores("driver", "secret", 1));
+			Assert.Equal(new[] { 90 }, GameJolt.GameJoltService.GetScores("driver", "secret", 1));
 			Assert.True(GameJolt.GameJoltService.GetScores("driver", "secret", 2).Single() > 700);
 		}
 		using (Harness h = Seeded(PC, "AccumulatedPoints=10000")) {
