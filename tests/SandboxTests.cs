@@ -135,8 +135,8 @@ public class SandboxTests {
 		using (Harness h = new Harness()) {
 			h.Sandbox().Run("wait 0.1");
 			Transform child = Engine.Find("UprightChild").transform;
-			Near(Vector3.forward, child.forward);
-			Near(Vector3.up, child.up);
+			Near(Vector3.forward, child.rotation * Vector3.forward);
+			Near(Vector3.up, child.rotation * Vector3.up);
 		}
 	}
 }

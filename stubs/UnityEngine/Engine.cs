@@ -211,7 +211,6 @@ namespace UnityEngine {
 				Broadcast("FixedUpdate");
 				Physics.Step(FixedStep);
 			}
-			if (Time.timeScale == 0f) fixedTime = Time.time;
 			Time.deltaTime = frameDelta;
 			Broadcast("Update");
 			RunCoroutines();

@@ -25,12 +25,11 @@ namespace UnityEngine {
 	public class ParticleSystem : Component {
 		public bool enableEmission = true;
 		public bool isPlaying { get; private set; }
-		public bool isPaused { get; private set; }
 		public int particleCount { get; private set; }
 
-		public void Play() { isPlaying = true; isPaused = false; }
-		public void Pause() { isPaused = true; }
-		public void Stop() { isPlaying = false; isPaused = false; }
+		public void Play() { isPlaying = true; }
+		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
 		public void Clear() { particleCount = 0; }
 		public void Emit(int count) { particleCount += count; }
 	}

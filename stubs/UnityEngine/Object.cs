@@ -119,9 +119,7 @@ namespace UnityEngine {
 		}
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
@@ -142,9 +140,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		public Collider collider { get { return gameObject.collider; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 		public ParticleSystem particleSystem { get { return gameObject.particleSystem; } }
 		public Camera camera { get { return gameObject.camera; } }

@@ -41,7 +41,6 @@ namespace UnityEngine {
 		public Collider collider { get; internal set; }
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public struct RaycastHit {
@@ -100,8 +99,8 @@ namespace UnityEngine {
 					Notify(a, "OnTriggerEnter", b);
 					Notify(b, "OnTriggerEnter", a);
 				} else {
-					Notify(a, "OnCollisionEnter", new Collision { collider = b, relativeVelocity = Velocity(b) - Velocity(a) });
-					Notify(b, "OnCollisionEnter", new Collision { collider = a, relativeVelocity = Velocity(a) - Velocity(b) });
+					Notify(a, "OnCollisionEnter", new Collision { collider = b });
+					Notify(b, "OnCollisionEnter", new Collision { collider = a });
 				}
 			}
 			foreach ((Collider a, Collider b) in ended) {
@@ -110,11 +109,6 @@ namespace UnityEngine {
 					Notify(b, "OnTriggerExit", a);
 				}
 			}
-		}
-
-		static Vector3 Velocity(Collider collider) {
-			Rigidbody body = collider.attachedRigidbody;
-			return body == null ? Vector3.zero : body.velocity;
 		}
 
 		static void Notify(Collider target, string message, object argument) {

@@ -3,8 +3,6 @@ using System;
 
 namespace UnityEngine {
 	public struct Quaternion {
-		public const float kEpsilon = 1E-06f;
-
 		public float x;
 		public float y;
 		public float z;
@@ -14,8 +12,6 @@ namespace UnityEngine {
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-
-		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
 
 		// Angles in degrees, each in [0, 360). A zero quaternion reads as identity.
 		public Vector3 eulerAngles {
@@ -44,7 +40,6 @@ namespace UnityEngine {
 				}
 				return new Vector3(Wrap(ax), Wrap(ay), Wrap(az));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float Wrap(double radians) {
@@ -87,7 +82,7 @@ namespace UnityEngine {
 		}
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis) {
+		static Quaternion AngleAxis(float angle, Vector3 axis) {
 			double n = Math.Sqrt((double)axis.x * axis.x + (double)axis.y * axis.y + (double)axis.z * axis.z);
 			if (n < 1e-12) {
 				return identity;
@@ -97,7 +92,6 @@ namespace UnityEngine {
 			return new Quaternion((float)(axis.x * s), (float)(axis.y * s), (float)(axis.z * s), (float)Math.Cos(h));
 		}
 
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards) {
 			Vector3 f = forward.normalized;
 			if (f == Vector3.zero) {
@@ -164,9 +158,9 @@ namespace UnityEngine {
 			return new Quaternion(-rotation.x / n, -rotation.y / n, -rotation.z / n, rotation.w / n);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
+		static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
-		public static float Angle(Quaternion a, Quaternion b) {
+		static float Angle(Quaternion a, Quaternion b) {
 			float d = Dot(Normalized(a), Normalized(b));
 			return (float)(Math.Acos(Math.Min(Math.Abs(d), 1f)) * 2.0 * (180.0 / Math.PI));
 		}
@@ -181,8 +175,6 @@ namespace UnityEngine {
 				from.z + (sign * to.z - from.z) * t,
 				from.w + (sign * to.w - from.w) * t));
 		}
-
-		public static Quaternion Slerp(Quaternion from, Quaternion to, float t) { return SlerpUnclamped(from, to, Mathf.Clamp01(t)); }
 
 		static Quaternion SlerpUnclamped(Quaternion from, Quaternion to, float t) {
 			double ax, ay, az, aw, bx, by, bz, bw;
@@ -237,25 +229,6 @@ namespace UnityEngine {
 				(float)(px + qw * tx + (qy * tz - qz * ty)),
 				(float)(py + qw * ty + (qz * tx - qx * tz)),
 				(float)(pz + qw * tz + (qx * ty - qy * tx)));
-		}
-
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) { return Dot(lhs, rhs) > 0.999999f; }
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) { return !(lhs == rhs); }
-
-		public override bool Equals(object other) {
-			if (!(other is Quaternion)) {
-				return false;
-			}
-			Quaternion q = (Quaternion)other;
-			return x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-		}
-		public override int GetHashCode() {
-			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-		}
-
-		public override string ToString() { return ToString("F1"); }
-		public string ToString(string format) {
-			return "(" + Vector3.Fmt(x, format) + ", " + Vector3.Fmt(y, format) + ", " + Vector3.Fmt(z, format) + ", " + Vector3.Fmt(w, format) + ")";
 		}
 	}
 }

@@ -4,35 +4,28 @@ using System.Globalization;
 
 namespace UnityEngine {
 	public struct Vector3 {
-		public const float kEpsilon = 1E-05f;
 
 		public float x;
 		public float y;
 		public float z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
-		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public Vector3 normalized { get { return Normalize(this); } }
 
-		public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
-		public void Normalize() { this = Normalize(this); }
-		public void Scale(Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
 
 		public static Vector3 Normalize(Vector3 value) {
 			float mag = value.magnitude;
-			return mag > kEpsilon ? value / mag : zero;
+			return mag > 1E-05f ? value / mag : zero;
 		}
 
 		public static Vector3 Lerp(Vector3 from, Vector3 to, float t) {
@@ -54,19 +47,6 @@ namespace UnityEngine {
 		public static Vector3 Cross(Vector3 a, Vector3 b) {
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public static float Angle(Vector3 from, Vector3 to) {
-			return (float)Math.Acos(Mathf.Clamp(Dot(from.normalized, to.normalized), -1f, 1f)) * Mathf.Rad2Deg;
-		}
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal) {
-			float sqr = Dot(onNormal, onNormal);
-			return sqr < float.Epsilon ? zero : onNormal * (Dot(vector, onNormal) / sqr);
-		}
-		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) {
-			return vector.sqrMagnitude > maxLength * maxLength ? vector.normalized * maxLength : vector;
-		}
-		public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z)); }
-		public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z)); }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -88,16 +68,14 @@ namespace UnityEngine {
 		}
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 
-		public override string ToString() { return ToString("F1"); }
-		public string ToString(string format) {
-			return "(" + Fmt(x, format) + ", " + Fmt(y, format) + ", " + Fmt(z, format) + ")";
+		public override string ToString() {
+			return "(" + Fmt(x) + ", " + Fmt(y) + ", " + Fmt(z) + ")";
 		}
 
-		// Invariant formatting without the "-" that .NET Core keeps on values rounding to zero
-		// (Unity 4's Mono prints "0.0" there). Shared by the other math types.
-		internal static string Fmt(float f, string format) {
-			string s = f.ToString(format, CultureInfo.InvariantCulture);
-			return s.StartsWith("-") && s.Trim('-', '0', '.') == "" ? s.Substring(1) : s;
+		// One decimal, invariant, without the "-" that .NET keeps on values rounding to zero.
+		static string Fmt(float f) {
+			string s = f.ToString("F1", CultureInfo.InvariantCulture);
+			return s == "-0.0" ? "0.0" : s;
 		}
 	}
 }
