@@ -35,8 +35,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") {}
-
 		public GameObject(string name) {
 			this.name = name;
 			AddComponent<Transform>();
@@ -137,7 +135,6 @@ namespace UnityEngine {
 		public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return gameObject.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		public Collider collider { get { return gameObject.collider; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
