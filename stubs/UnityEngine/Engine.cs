@@ -14,7 +14,7 @@ namespace UnityEngine {
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string), (MethodInfo, int)> methodCache = new Dictionary<(Type, string), (MethodInfo, int)>();
 		static int holdMessages;
 		static float fixedTime;
 
@@ -137,8 +137,10 @@ namespace UnityEngine {
 			Send(behaviour, "OnDisable");
 		}
 
-		static MethodInfo FindMessage(Type type, string methodName) {
-			if (methodCache.TryGetValue((type, methodName), out MethodInfo found)) return found;
+		/// <summary>The message method and its parameter count, looked up once a type and name.</summary>
+		static (MethodInfo, int) FindMessage(Type type, string methodName) {
+			if (methodCache.TryGetValue((type, methodName), out (MethodInfo, int) cached)) return cached;
+			MethodInfo found = null;
 			for (Type t = type; t != null && t != typeof(Behaviour); t = t.BaseType) {
 				foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (method.Name == methodName) {
@@ -148,15 +150,15 @@ namespace UnityEngine {
 				}
 				if (found != null) break;
 			}
-			methodCache[(type, methodName)] = found;
-			return found;
+			cached = (found, found == null ? 0 : found.GetParameters().Length);
+			methodCache[(type, methodName)] = cached;
+			return cached;
 		}
 
 		/// <summary>Sends a script message; an exception is printed as Unity logs it, and the run goes on.</summary>
 		public static void Send(Behaviour behaviour, string methodName, object[] args = null) {
-			MethodInfo method = FindMessage(behaviour.GetType(), methodName);
+			(MethodInfo method, int count) = FindMessage(behaviour.GetType(), methodName);
 			if (method == null) return;
-			int count = method.GetParameters().Length;
 			if (count != (args == null ? 0 : args.Length)) {
 				if (count != 0) return;
 				args = null;

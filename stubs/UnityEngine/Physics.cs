@@ -79,11 +79,10 @@ namespace UnityEngine {
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<(Collider, Collider)> began = new List<(Collider, Collider)>();
+			Rigidbody[] bodies = colliders.ConvertAll(collider => collider.attachedRigidbody).ToArray();
 			for (int i = 0; i < colliders.Count; i++) {
-				Rigidbody bodyA = colliders[i].attachedRigidbody;
 				for (int j = i + 1; j < colliders.Count; j++) {
-					Rigidbody bodyB = colliders[j].attachedRigidbody;
-					if ((bodyA == null && bodyB == null) || bodyA == bodyB) continue;
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j]) continue;
 					if (!Touch(colliders[i], colliders[j])) continue;
 					now.Add((colliders[i], colliders[j]));
 					if (!touching.Contains((colliders[i], colliders[j]))) began.Add((colliders[i], colliders[j]));
