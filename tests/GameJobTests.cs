@@ -229,7 +229,8 @@ public class GameJobTests {
 			Until(h, "Died by falling.", 30f, 1f);
 			Assert.Contains("buttons: gameOverContinue gameOverRestart gameOverQuit", h.Run("wait 0.1", "show"));
 			Assert.Equal("190", Pref(h, "AccumulatedPoints"));
-			string continued = h.Run("click gameOverContinue", "wait 0.5", "show");
+			string continued = h.Run("key W", "wait 0.5", "show");
+			Assert.DoesNotContain("Paused", continued);
 			Assert.Equal("2", Label(continued, "Extra Lives"));
 			Assert.Equal("90", Label(continued, "Points"));
 			Assert.True(Number(continued, "label Distance:") < 20f);
@@ -252,7 +253,8 @@ public class GameJobTests {
 			Assert.Contains("label Title: Paused", paused);
 			Assert.Contains("buttons: pausedContinue pausedRestart pausedQuit", paused);
 			Assert.Equal(paused, h.Run("wait 1", "show"));
-			string resumed = h.Run("click pausedContinue", "wait 0.5", "show");
+			string resumed = h.Run("key W", "wait 0.5", "show");
+			Assert.DoesNotContain("Paused", resumed);
 			Assert.Equal("90", Label(resumed, "Points"));
 			string restarted = h.Run("key Escape", "click pausedRestart", "wait 0.2", "show");
 			Assert.Equal("0", Label(restarted, "Points"));
@@ -274,7 +276,11 @@ public class GameJobTests {
 					Assert.Equal(shown, h.Run("wait 0.5", "show"));
 					Assert.Equal(0f, Engine.Find("Tutorial Panel").transform.localPosition.y);
 					messages.Add(Label(shown, "Tutorial"));
-					h.Run("click pausedForTutorialOk");
+					if (messages.Count > 1) {
+						h.Run("click pausedForTutorialOk");
+					} else {
+						Assert.DoesNotContain("Paused", h.Run("key W", "show"));
+					}
 				}
 			}
 			Assert.Equal(11, messages.Count);

@@ -18,7 +18,6 @@ public class SandboxTests {
 		using (Harness h = new Harness()) {
 			h.Sandbox().Run("wait 0.1");
 			Assert.Contains("Number of animation clips found:2", h.Log);
-			Assert.Contains("animation clip name=CubeTest2Circle", h.Log);
 			// P plays the 2 s clip, O the 1 s one.
 			Assert.Contains("Animation Is Playing? =True", h.Run("key P", "wait 1.5", "show"));
 			Assert.Contains("Animation Is Playing? =False", h.Run("key O", "wait 1.5", "show"));

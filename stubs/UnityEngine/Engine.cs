@@ -175,12 +175,18 @@ namespace UnityEngine {
 			return behaviour.live && !behaviour.destroyed && behaviour.gameObject.activeInHierarchy;
 		}
 
+		/// <summary>Sends the message to the behaviours running when the pass begins: one switched on
+		/// during the pass waits for the next frame, one switched off during it gets none.</summary>
 		static void Broadcast(string methodName) {
-			foreach (GameObject go in objects.ToArray()) {
+			List<Behaviour> running = new List<Behaviour>();
+			foreach (GameObject go in objects) {
 				if (!go.activeInHierarchy) continue;
-				foreach (Component component in go.components.ToArray()) {
-					if (component is Behaviour behaviour && behaviour.started && Runs(behaviour)) Send(behaviour, methodName);
+				foreach (Component component in go.components) {
+					if (component is Behaviour behaviour && behaviour.started && Runs(behaviour)) running.Add(behaviour);
 				}
+			}
+			foreach (Behaviour behaviour in running) {
+				if (Runs(behaviour)) Send(behaviour, methodName);
 			}
 		}
 

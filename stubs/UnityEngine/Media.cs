@@ -44,7 +44,6 @@ namespace UnityEngine {
 	public class AnimationState {
 		public string name { get; internal set; }
 		public float length { get; internal set; }
-		public override string ToString() { return name; }
 	}
 
 	/// <summary>Named clips with lengths, added by a layout; Play runs one for its length.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics: BoxCollider as a box along the world axes (rotation and scale
-// ignored), Rigidbody standing on solid tops, falling and moving by its velocity, trigger and
+// ignored), Rigidbody standing on solid tops with friction, falling and moving by its velocity, trigger and
 // collision messages between touching boxes, and Physics.Raycast.
 using System.Collections.Generic;
 
@@ -53,6 +53,8 @@ namespace UnityEngine {
 
 	public static class Physics {
 		public const float Gravity = -9.81f;
+		/// <summary>The dynamic friction of Unity's default material.</summary>
+		const float Friction = 0.6f;
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		internal static void Reset() {
@@ -120,7 +122,8 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Stands on the highest solid top under its x and z that lies between 1 above and
-		/// 0.1 below it, else falls with gravity when useGravity is on; then moves by its velocity.</summary>
+		/// 0.1 below it, where friction slows it along the ground, else falls with gravity when
+		/// useGravity is on; then moves by its velocity.</summary>
 		static void MoveBody(Rigidbody body, List<Collider> colliders, float step) {
 			Vector3 position = body.transform.position;
 			float top = float.NegativeInfinity;
@@ -134,6 +137,12 @@ namespace UnityEngine {
 			if (!float.IsNegativeInfinity(top)) {
 				position.y = top;
 				if (velocity.y < 0f) velocity.y = 0f;
+				float ground = (float)System.Math.Sqrt(velocity.x * velocity.x + velocity.z * velocity.z);
+				float slowed = Mathf.Max(0f, ground - Friction * -Gravity * step);
+				if (ground > 0f) {
+					velocity.x *= slowed / ground;
+					velocity.z *= slowed / ground;
+				}
 			} else if (body.useGravity) {
 				velocity.y += Gravity * step;
 			}
