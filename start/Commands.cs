@@ -64,13 +64,19 @@ public static class Commands {
 	}
 
 	/// <summary>
-	/// Prints the screen: labels, sprites (a child as PARENT/NAME), buttons, the GUI.Label texts of
-	/// the last OnGUI pass; in the game also the car (colour, lane, place, turn, lane marker, speed,
-	/// field of view, lane shifts and grazes), the effects, and during a run the road ahead, one line
-	/// for the same tag at the same distance.
+	/// Prints the screen: labels, sprites (a child as PARENT/NAME), widget colours other than white,
+	/// buttons, the GUI.Label texts of the last OnGUI pass, the sounds started and the particle bursts
+	/// emitted since the previous show; in the sandbox each object's place, turn and GUITexture; in
+	/// the game the car (colour, lane, place, turn, lane marker, speed, field of view, lane shifts
+	/// and grazes), the effects, and during a run the road ahead, one line for the same tag at the
+	/// same distance.
 	/// </summary>
 	public static void Show(TextWriter output) {
 		foreach (GameObject go in Engine.ActiveObjects()) {
+			UIWidget widget = go.GetComponent<UIWidget>();
+			if (widget != null && !(widget.color.r == 1f && widget.color.g == 1f && widget.color.b == 1f && widget.color.a == 1f)) {
+				output.WriteLine("colour " + go.name + " " + Numbers(widget.color.r, widget.color.g, widget.color.b, widget.color.a));
+			}
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null && label.enabled) {
 				output.WriteLine("label " + go.name + ": " + label.text.Replace("\n", " / "));
@@ -90,8 +96,15 @@ public static class Commands {
 		foreach (string text in GUI.LastLabels) {
 			output.WriteLine("gui: " + text);
 		}
+		foreach ((AudioSource source, float pitch) in AudioSource.TakeStarted()) {
+			output.WriteLine("sound " + source.gameObject.name + " pitch " + Numbers(pitch));
+		}
+		foreach ((ParticleSystem system, int count) in ParticleSystem.TakeBursts()) {
+			output.WriteLine("burst " + system.gameObject.name + " " + count);
+		}
 		GameObject car = Engine.Find("Car");
-		if (car == null || LaneManager.Instance == null) {
+		if (car == null) {
+			ShowObjects(output);
 			return;
 		}
 		Vector3 position = car.transform.position;
@@ -115,6 +128,28 @@ public static class Commands {
 		foreach (var row in ahead) {
 			output.WriteLine("  " + string.Format(row.Key, string.Join(" ", row.Select(item => item.x.ToString("0.0", CultureInfo.InvariantCulture)))));
 		}
+	}
+
+	/// <summary>
+	/// The sandbox's objects: each one's world position and rotation (Euler angles), and a
+	/// GUITexture's pixelInset and colour.
+	/// </summary>
+	static void ShowObjects(TextWriter output) {
+		foreach (GameObject go in Engine.ActiveObjects()) {
+			Vector3 position = go.transform.position;
+			Vector3 angles = go.transform.rotation.eulerAngles;
+			string line = "object " + go.name + " at " + Numbers(position.x, position.y, position.z) + " turn " + Numbers(angles.x, angles.y, angles.z);
+			GUITexture texture = go.GetComponent<GUITexture>();
+			if (texture != null) {
+				Rect inset = texture.pixelInset;
+				line += " inset " + Numbers(inset.x, inset.y, inset.width, inset.height) + " colour " + Numbers(texture.color.r, texture.color.g, texture.color.b, texture.color.a);
+			}
+			output.WriteLine(line);
+		}
+	}
+
+	static string Numbers(params float[] values) {
+		return string.Join(" ", values.Select(value => value.ToString("0.00", CultureInfo.InvariantCulture)));
 	}
 
 	/// <summary>

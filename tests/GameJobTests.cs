@@ -158,13 +158,14 @@ public class GameJobTests {
 			Assert.Contains("sprite Combo Meter/Foreground fill 0.99", before);
 			string middle = h.Run("wait 1", "show");
 			Assert.Equal("1", Label(middle, "Combo Level"));
-			Assert.Equal(1f, Engine.Find("PointsAdd").GetComponentsInChildren<AudioSource>().Max(source => source.pitch));
+			Assert.Matches("sound PointsAdd . pitch 1.00", middle);
+			Assert.DoesNotMatch("sound PointsAdd . pitch 1.02", middle);
 			string after = h.Run("wait 1.5", "show");
 			Assert.Equal("100", Label(after, "Points"));
 			Assert.Equal("2", Label(after, "Combo Level"));
 			Assert.True(Number(after, "Foreground fill") < 0.5f);
-			Assert.Equal(1.02f, Engine.Find("PointsAdd").GetComponentsInChildren<AudioSource>().Max(source => source.pitch));
-			Assert.Equal(100, Engine.Find("PointBurst").GetComponent<ParticleSystem>().particleCount);
+			Assert.Matches("sound PointsAdd . pitch 1.02", after);
+			Assert.Equal(100, Regex.Matches(middle + after, "burst PointBurst ([0-9]+)").Sum(burst => int.Parse(burst.Groups[1].Value)));
 		}
 	}
 
@@ -248,7 +249,7 @@ public class GameJobTests {
 	[Fact]
 	public void Job10_PauseStopsTheRunThenContinuesRestartsOrQuitsBankingThePoints() {
 		using (Harness h = Seeded(PC)) {
-			h.Run("click play", "wait 2.6");
+			h.Run("click play", "wait 2.6", "show");
 			string paused = h.Run("key Escape", "show");
 			Assert.Contains("label Title: Paused", paused);
 			Assert.Contains("buttons: pausedContinue pausedRestart pausedQuit", paused);
@@ -301,14 +302,14 @@ public class GameJobTests {
 			string shop = h.Run("click shop", "click upgradeCarColors", "wait 0.1", "show");
 			Assert.Contains("sprite CarColors/Level 3", shop);
 			Assert.DoesNotContain("upgradeCarColors", shop);
+			Assert.Contains("sound Purchase", shop);
 			Assert.Contains("nothing to click named upgradeCarColors", h.Run("click upgradeCarColors"));
-			Assert.True(Played("Purchase"));
 			shop = h.Run("click upgradeExtraLives", "click upgradeExtraLives", "wait 0.1", "show");
 			Assert.Contains("sprite ExtraLives/Level 2", shop);
 			Assert.Equal("0", Label(shop, "Credits"));
 			Assert.Contains("needed points to purchase=80000, but player only has=0", h.Log);
-			Assert.True(Played("Denied"));
-			Assert.True(Engine.Find("Credits").GetComponent<UILabel>().color.g < 1f);
+			Assert.Contains("sound Denied", shop);
+			Assert.Contains("colour Credits 1.00 0.", shop);
 			Assert.Equal("1", Label(h.Run("click upgradeGetPoints", "wait 0.1", "show"), "Credits"));
 			h.Run("click shopBack");
 			Assert.Equal("1", Pref(h, "AccumulatedPoints"));

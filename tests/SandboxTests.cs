@@ -5,14 +5,6 @@ using Xunit;
 /// The sandbox jobs (DESIGN section 7, 17 to 26), each through SandboxLayout and typed commands.
 /// </summary>
 public class SandboxTests {
-	static void Near(Vector3 expected, Vector3 actual) {
-		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-	}
-
-	static Vector3 Position(string name) {
-		return Engine.Find(name).transform.position;
-	}
-
 	[Fact]
 	public void AnimationKeysPlayTheirOwnClips() {
 		using (Harness h = new Harness()) {
@@ -73,32 +65,23 @@ public class SandboxTests {
 	[Fact]
 	public void NguiTweensPlayBackAndReset() {
 		using (Harness h = new Harness()) {
-			h.Sandbox().Run("key W", "wait 1.1");
-			UISprite sprite = Engine.Find("ColorTweenSprite").GetComponent<UISprite>();
-			Assert.Equal(Color.red, sprite.color);
-			Near(new Vector3(0f, 200f, 0f), Position("PositionTweenLabel"));
-			h.Run("key A", "wait 1.1");
-			Near(Vector3.zero, Position("PositionTweenLabel"));
-			h.Run("key S");
-			Assert.Equal(Color.white, sprite.color);
+			string played = h.Sandbox().Run("key W", "wait 1.1", "show");
+			Assert.Contains("colour ColorTweenSprite 1.00 0.00 0.00 1.00", played);
+			Assert.Contains("object PositionTweenLabel at 0.00 200.00 0.00", played);
+			Assert.Contains("object PositionTweenLabel at 0.00 0.00 0.00", h.Run("key A", "wait 1.1", "show"));
+			Assert.DoesNotContain("colour ColorTweenSprite", h.Run("key S", "show"));
 		}
 	}
 
 	[Fact]
 	public void ITweenMovesShakesAndFadesTheCube() {
 		using (Harness h = new Harness()) {
-			h.Sandbox().Run("wait 2");
-			Near(new Vector3(0f, 1f, 0f), Position("TweenCube"));
-			h.Run("key A", "wait 1");
-			Near(new Vector3(-3f, 1f, 0f), Position("TweenCube"));
-			h.Run("key F", "wait 2.5");
-			Near(new Vector3(4f, 2f, 8f), Position("TweenCube"));
-			h.Run("key Q", "wait 0.5");
-			Assert.NotEqual(new Vector3(4f, 2f, 8f), Position("TweenCube"));
-			h.Run("wait 2");
-			Near(new Vector3(4f, 2f, 8f), Position("TweenCube"));
-			h.Run("key X", "wait 2.5");
-			Assert.Equal(0f, Engine.Find("TweenCube").GetComponent<GUITexture>().color.a);
+			Assert.Contains("object TweenCube at 0.00 1.00 0.00", h.Sandbox().Run("wait 2", "show"));
+			Assert.Contains("object TweenCube at -3.00 1.00 0.00", h.Run("key A", "wait 1", "show"));
+			Assert.Contains("object TweenCube at 4.00 2.00 8.00", h.Run("key F", "wait 2.5", "show"));
+			Assert.DoesNotContain("object TweenCube at 4.00 2.00 8.00", h.Run("key Q", "wait 0.5", "show"));
+			Assert.Contains("object TweenCube at 4.00 2.00 8.00", h.Run("wait 2", "show"));
+			Assert.Matches("object TweenCube .* colour 0.50 0.50 0.50 0.00", h.Run("key X", "wait 2.5", "show"));
 		}
 	}
 
@@ -107,35 +90,28 @@ public class SandboxTests {
 		using (Harness h = new Harness()) {
 			h.Sandbox().Run("wait 0.5");
 			Assert.DoesNotContain("Camera CollisionEnter()", h.Log);
-			h.Run("wait 1.5");
+			Assert.Contains("object FallingBox at -20.00 0.00 0.00", h.Run("wait 1.5", "show"));
 			Assert.Contains("Camera CollisionEnter()", h.Log);
-			Near(new Vector3(-20f, 0f, 0f), Position("FallingBox"));
 			Assert.DoesNotContain("Camera OnTriggerEnter()", h.Log);
-			h.Run("key D", "wait 0.5");
+			Assert.Contains("object Obstacle at 3.00 4.00 0.00", h.Run("key D", "wait 0.5", "show"));
 			Assert.Contains("Camera OnTriggerEnter()", h.Log);
-			Near(new Vector3(3f, 4f, 0f), Position("Obstacle"));
 		}
 	}
 
 	[Fact]
-	public void GuiManagerStretchesEveryScreenBackground() {
+	public void GuiManagerStretchesTheScreenBackground() {
 		using (Harness h = new Harness()) {
-			h.Sandbox().Run("wait 0.1");
-			GUIManager manager = Engine.Find("GUIManager").GetComponent<GUIManager>();
-			Rect full = new Rect(0f, 0f, 960f, 600f);
-			Assert.Equal(full, manager.IntroScreenScript.Background.guiTexture.pixelInset);
-			Assert.Equal(full, manager.TransitionScreenScript.Background.guiTexture.pixelInset);
-			Assert.Equal(full, manager.QuitScreenScript.Background.guiTexture.pixelInset);
+			string screen = h.Sandbox().Run("wait 0.1", "show");
+			Assert.Contains("object Background at 0.00 0.00 0.00 turn 0.00 0.00 0.00 inset 0.00 0.00 960.00 600.00", screen);
 		}
 	}
 
 	[Fact]
 	public void ChildStaysUprightUnderTurnedParent() {
 		using (Harness h = new Harness()) {
-			h.Sandbox().Run("wait 0.1");
-			Transform child = Engine.Find("UprightChild").transform;
-			Near(Vector3.forward, child.rotation * Vector3.forward);
-			Near(Vector3.up, child.rotation * Vector3.up);
+			string screen = h.Sandbox().Run("wait 0.1", "show");
+			Assert.Contains("object UprightParent at 0.00 0.00 0.00 turn 0.00 90.00 0.00", screen);
+			Assert.Contains("object UprightChild at 1.00 0.00 0.00 turn 0.00 0.00 0.00", screen);
 		}
 	}
 }

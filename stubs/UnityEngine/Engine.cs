@@ -64,6 +64,8 @@ namespace UnityEngine {
 			Input.Reset();
 			GUI.labels.Clear();
 			GUI.lastLabels.Clear();
+			AudioSource.started.Clear();
+			ParticleSystem.bursts.Clear();
 			Time.Reset();
 			fixedTime = 0f;
 			QuitRequested = false;

@@ -1,11 +1,13 @@
 // Stand-in for Unity's audio, particles, animation, camera and legacy GUI components. There is no
 // sound card or renderer here: these keep the state the scripts set and read (playing, volume,
-// pitch, particle counts, clip time, field of view, labels), and GUI.Label records its text.
+// pitch, particle counts, clip time, field of view, labels), and GUI.Label records its text. The
+// sounds started and the particle bursts emitted are kept until the start's show takes them.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class AudioSource : Behaviour {
+		internal static readonly List<(AudioSource, float)> started = new List<(AudioSource, float)>();
 		float volumeValue = 1f;
 		public float pitch = 1f;
 		public bool isPlaying { get; private set; }
@@ -15,14 +17,26 @@ namespace UnityEngine {
 			set { volumeValue = Mathf.Clamp01(value); }
 		}
 
-		public void Play() { isPlaying = true; }
+		public void Play() {
+			isPlaying = true;
+			started.Add((this, pitch));
+		}
+
 		public void Stop() { isPlaying = false; }
+
+		/// <summary>The sources started since the last call, each with its pitch as it started.</summary>
+		public static List<(AudioSource source, float pitch)> TakeStarted() {
+			List<(AudioSource, float)> taken = new List<(AudioSource, float)>(started);
+			started.Clear();
+			return taken;
+		}
 	}
 
 	public class AudioListener : Behaviour {
 	}
 
 	public class ParticleSystem : Component {
+		internal static readonly List<(ParticleSystem, int)> bursts = new List<(ParticleSystem, int)>();
 		public bool enableEmission = true;
 		public bool isPlaying { get; private set; }
 		public int particleCount { get; private set; }
@@ -31,7 +45,17 @@ namespace UnityEngine {
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
 		public void Clear() { particleCount = 0; }
-		public void Emit(int count) { particleCount += count; }
+		public void Emit(int count) {
+			particleCount += count;
+			bursts.Add((this, count));
+		}
+
+		/// <summary>The bursts emitted since the last call, each with its count.</summary>
+		public static List<(ParticleSystem system, int count)> TakeBursts() {
+			List<(ParticleSystem, int)> taken = new List<(ParticleSystem, int)>(bursts);
+			bursts.Clear();
+			return taken;
+		}
 	}
 
 	public class ParticleEmitter : Component {
