@@ -6,8 +6,6 @@ using UnityEngine;
 /// segments returned to its pool.
 /// </summary>
 public class InfinityLevelFactory : MonoBehaviour {
-	public static InfinityLevelFactory Instance;
-	
 	/// <summary>
 	/// The blueprints of each mesh set, by set index.
 	/// </summary>
@@ -19,7 +17,6 @@ public class InfinityLevelFactory : MonoBehaviour {
 	private Dictionary<GameObject, int> setOfObject = new Dictionary<GameObject, int>();
 
 	void Awake () {
-		Instance = this;
 		foreach (GameObject[] meshSet in MeshSets) {
 			factories.Add(new ObjectFactory(new List<GameObject>(meshSet)));
 			pools.Add(new List<GameObject>());

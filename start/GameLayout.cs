@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Creates and wires the game's objects as the editor's scene would (DESIGN section 5), in an
-/// order that lets every Awake find what it reads.
+/// Creates and wires the game's objects as the editor's scene would, in an order that lets every
+/// Awake find what it reads.
 /// </summary>
 public static class GameLayout {
 	const int GroundLayer = 8;

@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test per game job of DESIGN section 7 (1 to 16), each through GameLayout driven by typed
+/// One test per game job (1 to 16, from launch to quit), each through GameLayout driven by typed
 /// commands. The road: a run from the beginning meets set 3 from distance 710 (twelve orange cones
 /// in lane 3, blue cones in lane 4, a wall between lanes 3 and 4), set 4 (a ramp in lane 6), set 5
 /// (a barrier in lane 1, a hole under lanes 3 and 4), ... set 11 (a barrier in lane 0).
@@ -355,20 +355,21 @@ public class GameJobTests {
 	public void Job15_GameJoltBuildsSendTrophiesAndBestRunsForTheSavedUserOthersSkip() {
 		using (Harness h = Fresh(GameJoltPC)) {
 			h.Run("click shop", "click upgradePointValueUp", "click shopBack");
-			Assert.Equal(new[] { 1031 }, GameJolt.GameJoltService.GetTrophies("username", "token"));
+			Assert.Contains("GameJolt: trophy 1031 for username achieved", h.Log);
+			Assert.Single(Regex.Matches(h.Log, "GameJolt: trophy"));
 		}
 		using (Harness h = Seeded(GameJoltPC, "GJUsername=driver", "GJToken=secret")) {
 			h.Run("click play");
 			Until(h, "Died by falling.", 30f, 1f);
 			h.Run("wait 0.1");
-			Assert.Equal(new[] { 90 }, GameJolt.GameJoltService.GetScores("driver", "secret", 1));
-			Assert.True(GameJolt.GameJoltService.GetScores("driver", "secret", 2).Single() > 700);
+			Assert.Contains("GameJolt: score 90 added to table 1 for driver", h.Log);
+			Assert.True(int.Parse(Regex.Match(h.Log, "GameJolt: score ([0-9]+) added to table 2 for driver").Groups[1].Value) > 700);
 		}
 		using (Harness h = Seeded(PC, "AccumulatedPoints=10000")) {
 			h.Run("click shop", "click upgradePointValueUp", "click shopBack");
 			Assert.Equal("1", Pref(h, "Achievement03"));
 			Assert.Contains("note: not GameJolt enabled, rest of process skipped", h.Log);
-			Assert.Empty(GameJolt.GameJoltService.GetTrophies("username", "token"));
+			Assert.DoesNotContain("GameJolt:", h.Log);
 		}
 	}
 

@@ -16,7 +16,6 @@ public sealed class Harness : IDisposable {
 
 	public Harness() {
 		Engine.Unload();
-		GameJolt.GameJoltService.Clear();
 		Environment.SetEnvironmentVariable("PLAYERPREFS", PrefsPath);
 		Console.SetOut(log);
 	}
@@ -26,6 +25,13 @@ public sealed class Harness : IDisposable {
 
 	public Harness Game(BuildControlValues.TargetPlatform platform = BuildControlValues.TargetPlatform.PC) {
 		Engine.Load(() => GameLayout.Build(platform));
+		return this;
+	}
+
+	/// <summary>Loads the game and runs its first frame, so every Start has run.</summary>
+	public Harness Started(BuildControlValues.TargetPlatform platform = BuildControlValues.TargetPlatform.PC) {
+		Game(platform);
+		Engine.RunFrame();
 		return this;
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's audio, particles, animation, camera and legacy GUI components. There is no
 // sound card or renderer here: these keep the state the scripts set and read (playing, volume,
-// pitch, particle counts, clip time, field of view, labels), and GUI.Label records its text. The
+// pitch, particle bursts, clip time, field of view, labels), and GUI.Label records its text. The
 // sounds started and the particle bursts emitted are kept until the start's show takes them.
 using System.Collections;
 using System.Collections.Generic;
@@ -39,16 +39,12 @@ namespace UnityEngine {
 		internal static readonly List<(ParticleSystem, int)> bursts = new List<(ParticleSystem, int)>();
 		public bool enableEmission = true;
 		public bool isPlaying { get; private set; }
-		public int particleCount { get; private set; }
 
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }
-		public void Clear() { particleCount = 0; }
-		public void Emit(int count) {
-			particleCount += count;
-			bursts.Add((this, count));
-		}
+		public void Clear() { }
+		public void Emit(int count) { bursts.Add((this, count)); }
 
 		/// <summary>The bursts emitted since the last call, each with its count.</summary>
 		public static List<(ParticleSystem system, int count)> TakeBursts() {
@@ -60,9 +56,8 @@ namespace UnityEngine {
 
 	public class ParticleEmitter : Component {
 		public bool emit;
-		public int particleCount { get; private set; }
 
-		public void ClearParticles() { particleCount = 0; }
+		public void ClearParticles() { }
 	}
 
 	public class AnimationState {

@@ -39,14 +39,11 @@ namespace UnityEngine {
 
 	public class Collision {
 		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit {
 		public Vector3 point { get; internal set; }
 		public Vector3 normal { get; internal set; }
-		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -176,7 +173,7 @@ namespace UnityEngine {
 				if (!Intersect(origin, dir, min, max, out float enter, out Vector3 normal)) continue;
 				if (enter > distance || enter >= nearest) continue;
 				nearest = enter;
-				hit = new RaycastHit { point = origin + dir * enter, normal = normal, distance = enter, collider = collider };
+				hit = new RaycastHit { point = origin + dir * enter, normal = normal, collider = collider };
 			}
 			return hit.collider != null;
 		}
