@@ -74,8 +74,8 @@ public static class Commands {
 	public static void Show(TextWriter output) {
 		foreach (GameObject go in Engine.ActiveObjects()) {
 			UIWidget widget = go.GetComponent<UIWidget>();
-			if (widget != null && !(widget.color.r == 1f && widget.color.g == 1f && widget.color.b == 1f && widget.color.a == 1f)) {
-				output.WriteLine("colour " + go.name + " " + Numbers(widget.color.r, widget.color.g, widget.color.b, widget.color.a));
+			if (widget != null && !widget.color.Equals(Color.white)) {
+				output.WriteLine("colour " + go.name + " " + Numbers(widget.color));
 			}
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null && label.enabled) {
@@ -142,7 +142,7 @@ public static class Commands {
 			GUITexture texture = go.GetComponent<GUITexture>();
 			if (texture != null) {
 				Rect inset = texture.pixelInset;
-				line += " inset " + Numbers(inset.x, inset.y, inset.width, inset.height) + " colour " + Numbers(texture.color.r, texture.color.g, texture.color.b, texture.color.a);
+				line += " inset " + Numbers(inset.x, inset.y, inset.width, inset.height) + " colour " + Numbers(texture.color);
 			}
 			output.WriteLine(line);
 		}
@@ -150,6 +150,10 @@ public static class Commands {
 
 	static string Numbers(params float[] values) {
 		return string.Join(" ", values.Select(value => value.ToString("0.00", CultureInfo.InvariantCulture)));
+	}
+
+	static string Numbers(Color colour) {
+		return Numbers(colour.r, colour.g, colour.b, colour.a);
 	}
 
 	/// <summary>

@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The sandbox jobs (animation, button, ray, reflection, delegates, NGUI tweens, iTween, triggers and
-/// collisions, GUI screens, upright child), each through SandboxLayout and typed commands.
+/// The sandbox jobs (animation, button, ray, reflection, delegates, NGUI tweens, iTween, triggers
+/// and collisions, GUI screens, upright child), each through SandboxLayout and typed commands.
 /// </summary>
 public class SandboxTests {
 	[Fact]

@@ -18,8 +18,9 @@ namespace GameJolt {
 
 		public static void AddScore(string username, string token, int tableId, int sort) {
 			string key = username + "/" + token + "#" + tableId;
-			bestScores[key] = bestScores.TryGetValue(key, out int best) ? Math.Max(best, sort) : sort;
-			Console.WriteLine("GameJolt: score " + sort + " added to table " + tableId + " for " + username + ", best " + bestScores[key]);
+			int best = bestScores.TryGetValue(key, out int held) ? Math.Max(held, sort) : sort;
+			bestScores[key] = best;
+			Console.WriteLine("GameJolt: score " + sort + " added to table " + tableId + " for " + username + ", best " + best);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics: BoxCollider as a box along the world axes (rotation and scale
-// ignored), Rigidbody standing on solid tops with friction, falling and moving by its velocity, trigger and
-// collision messages between touching boxes, and Physics.Raycast.
+// ignored), Rigidbody standing on solid tops with friction, falling and moving by its velocity,
+// trigger and collision messages between touching boxes, and Physics.Raycast.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -134,7 +134,7 @@ namespace UnityEngine {
 			if (!float.IsNegativeInfinity(top)) {
 				position.y = top;
 				if (velocity.y < 0f) velocity.y = 0f;
-				float ground = (float)System.Math.Sqrt(velocity.x * velocity.x + velocity.z * velocity.z);
+				float ground = new Vector3(velocity.x, 0f, velocity.z).magnitude;
 				float slowed = Mathf.Max(0f, ground - Friction * -Gravity * step);
 				if (ground > 0f) {
 					velocity.x *= slowed / ground;
