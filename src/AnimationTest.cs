@@ -20,7 +20,7 @@ public class AnimationTest : MonoBehaviour {
         // Iterating the Animation component goes through its AnimationState entries, one per clip.
         foreach(AnimationState state in animation)
         {
-            Debug.Log("animation clip name=" + state.ToString());
+            Debug.Log("animation clip name=" + state.name);
         }
 	}
 	

@@ -26,7 +26,7 @@ public class CamFOVSpeedAdjustmentScript : MonoBehaviour {
 	
 	
 	void AdjustFOV(float speed) {
-		float speedRelativeToIntiFOV = Mathf.Clamp(speed - speedForDefaultFOV, 0, 9999);
+		float speedRelativeToIntiFOV = Mathf.Clamp(speed - speedForDefaultFOV, 0, computationDenominator);
 		float degreeRangeForFOV = Mathf.Clamp(maxFOV - defaultFOV, 0, 9999);
 		float newFOV = defaultFOV + speedRelativeToIntiFOV / computationDenominator * degreeRangeForFOV;
 		float actualFOVadjustment = Mathf.Lerp(camera.fov, newFOV, smoothForFOVchange * MyTime.DeltaTime);

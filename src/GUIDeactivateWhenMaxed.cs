@@ -33,7 +33,7 @@ public class GUIDeactivateWhenMaxed : MonoBehaviour
         // until it changes.
         RangedInt dataItem = DataSharepoint.Instance.GetRangedInt(DatabaseKey);
 
-        if (dataItem != null && dataItem.CurrentLevel == prevLevel)
+        if (dataItem == null || dataItem.CurrentLevel == prevLevel)
         {
             return;
         }

@@ -51,6 +51,9 @@ public class LevelManager : MonoBehaviour {
 				int thisIndex = i < indexList.Length ? i : indexList.Length - 1;
 				listOfLevelSegments[i] = GetNewLevelSegmentBasedOnSpecifiedIndex(indexList[thisIndex]);
 			}
+			if (!listOfLevelSegments[i]) {
+				return false;
+			}
 			MoveToEmergencePosition(listOfLevelSegments[i].transform);
 		}
 		return true;

@@ -49,8 +49,7 @@ public class PlayerMove : MonoBehaviour {
 		
 		Move();
 		
-		// ReboundRate is waited only once after enabling. nextRebound never moves forward, so
-		// after that the check runs every physics step.
+		// After each rebound the next one waits ReboundRate, so a graze counts once per ReboundRate.
 		if (MyTime.CurrentTime >= nextRebound) 
 		{
 			CheckSlaveCollidersForReboundCollision();
@@ -166,6 +165,7 @@ public class PlayerMove : MonoBehaviour {
 		float angle = 0.0f; 
 		float deltaX = 0.0f;
 		float deltaZ = 0.0f;
+		nextRebound = MyTime.CurrentTime + ReboundRate;
 		
 		if (sourceOfCollision == direction2.left) 
 		{
@@ -180,9 +180,9 @@ public class PlayerMove : MonoBehaviour {
             deltaZ = -collisionReboundPushback;
         }
 		
-		// Lerp on raw Euler values does not take the short way across 0 and 360. The side targets
-		// are 359 and 1, which sit just either side of straight.
-		float newAngle = Mathf.Lerp
+		// LerpAngle takes the short way across 0 and 360 to the side targets 359 and 1, which sit
+		// just either side of straight.
+		float newAngle = Mathf.LerpAngle
             (_playerTrans.localEulerAngles.y, angle, rotationCorrectionSmooth * MyTime.DeltaTime);
 
         _playerTrans.localEulerAngles = new Vector3(_playerTrans.localEulerAngles.x, newAngle, _playerTrans.localEulerAngles.z);

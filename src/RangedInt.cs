@@ -132,7 +132,7 @@ public class RangedInt
 			return 0;
 		}
 
-		if (CurrentLevel <= costToUpgrade.Length) {
+		if (CurrentLevel < costToUpgrade.Length) {
 			foreach (int item in costToUpgrade) {
 				Debug.Log("cost for next level is..." + item);
 			}

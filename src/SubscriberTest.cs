@@ -3,12 +3,18 @@ using UnityEngine;
 public class SubscriberTest : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
-		// Subscribes in Start and never unsubscribes, so the static events keep a reference to
-		// this component after it is destroyed.
+		// Subscribes in Start and unsubscribes in OnDestroy, so the static events keep no
+		// reference to this component after it is destroyed.
 		DelegateTest.DoorOpens += DoormanSayWelcome;
 		// Both handlers run on one door-open event, in the order they were added.
 		DelegateTest.DoorOpens += BarkeepSayWelcome;
 		DelegateTest.DoorCloses += BarFlySayGoodbye;
+	}
+
+	void OnDestroy () {
+		DelegateTest.DoorOpens -= DoormanSayWelcome;
+		DelegateTest.DoorOpens -= BarkeepSayWelcome;
+		DelegateTest.DoorCloses -= BarFlySayGoodbye;
 	}
 	
 	// Update is called once per frame

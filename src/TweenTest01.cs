@@ -21,14 +21,14 @@ public class TweenTest01 : MonoBehaviour {
 	//the tween function in the update function, not the start
 	//function
 	void Update () {
-		// GetKey is true on every frame the key is held, so a new tween is started each frame for
-		// as long as the key stays down.
-		if(Input.GetKey(KeyCode.A)){
+		// A relative move starts once a press; GetKey is true on every frame a key is held, so the
+		// other tweens are started again each frame for as long as their key stays down.
+		if(Input.GetKeyDown(KeyCode.A)){
 			// MoveAdd moves relative to the current position, so repeated presses add up: three A
 			// presses move 9 units left.
 			iTweenExtensions.MoveAdd(this.gameObject, new Vector3(-3,0,0), 0.5f, 0, EaseType.spring);
 		}
-		else if(Input.GetKey(KeyCode.D)){
+		else if(Input.GetKeyDown(KeyCode.D)){
 			iTweenExtensions.MoveAdd(this.gameObject, new Vector3(3,0,0), 0.3f, 0, EaseType.linear);
 		}
 		else if(Input.GetKey(KeyCode.F)){
@@ -36,10 +36,10 @@ public class TweenTest01 : MonoBehaviour {
 			// Moves through the three points in v3List in order over 2 seconds.
 			iTweenExtensions.MoveTo(this.gameObject, v3List, 2, 0.2f, EaseType.linear);
 		}
-		else if(Input.GetKey(KeyCode.W)){
+		else if(Input.GetKeyDown(KeyCode.W)){
 			iTweenExtensions.MoveAdd(this.gameObject, new Vector3(0,3,0), 0.5f, 0, EaseType.easeInBounce);
 		}
-		else if(Input.GetKey(KeyCode.S)){
+		else if(Input.GetKeyDown(KeyCode.S)){
 			iTweenExtensions.MoveAdd(this.gameObject, new Vector3(0,-3,0), 0.5f, 0, EaseType.easeOutBounce);
 		}
 		else if(Input.GetKey(KeyCode.Q)){

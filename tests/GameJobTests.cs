@@ -83,6 +83,7 @@ public class GameJobTests {
 			Assert.DoesNotContain("Splash", menu);
 			Assert.Contains("car: Red", menu);
 			Assert.Contains("fx: sound on, music on", menu);
+			Assert.InRange(Number(h.Run("wait 3", "show"), "fov"), 55f, 60f);
 			Assert.Equal("1", Pref(h, "PrefsModified"));
 			Assert.Equal("1", Pref(h, "Upgrade03"));
 		}
@@ -188,8 +189,10 @@ public class GameJobTests {
 	[Fact]
 	public void Job07_WallsReboundWithGrazesAndSparksRampsGiveAirTimeAndTurnsDrift() {
 		using (Harness h = Seeded(PC)) {
-			string wall = h.Run("click play", "wait 4.5", "show");
-			Assert.True(Number(wall, "grazes") > 0f);
+			// Lane 3 runs along the wall; the next rebound waits the rebound rate.
+			Assert.Contains("grazes 1", h.Run("click play", "wait 3.7", "show"));
+			Assert.Contains("grazes 1", h.Run("wait 0.4", "show"));
+			string wall = h.Run("wait 0.37", "show");
 			Assert.Contains("MetalSparks", wall);
 			Assert.True(Played("SideCollision"));
 			string drift = h.Run("key D", "key D", "key D", "wait 0.45", "show");
@@ -199,6 +202,10 @@ public class GameJobTests {
 			Assert.False(Played("Landing"));
 			Assert.Contains("shake", Until(h, "shake", 1f, 0.05f));
 			Assert.True(Played("Landing"));
+			// In lane 4 the wall is on the car's left: the car turns a little away from it.
+			string left = h.Run("key Escape", "click pausedRestart", "key D", "wait 3.7", "show");
+			Assert.Contains("lane 4 x 3.", left);
+			Assert.InRange(Number(left, "turn"), -5f, 0f);
 		}
 	}
 

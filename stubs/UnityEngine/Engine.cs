@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: loads a layout built in code, sends the script
 // messages (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, OnDisable, ...) as Unity
-// does, runs simulated frames at 60 a second with fixed steps of 0.02, coroutines, Instantiate and
+// does, OnDestroy on unloading, runs simulated frames at 60 a second with fixed steps of 0.02, coroutines, Instantiate and
 // Destroy, and takes the typed input of the start and the tests.
 using System;
 using System.Collections;
@@ -47,7 +47,8 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Runs OnDisable on all that is active and drops every object.</summary>
+		/// <summary>Runs OnDisable on all that is active, OnDestroy on all that woke, and drops every
+		/// object.</summary>
 		public static void Unload() {
 			foreach (GameObject go in objects.ToArray()) {
 				foreach (Component component in go.components.ToArray()) {
@@ -55,6 +56,7 @@ namespace UnityEngine {
 						behaviour.live = false;
 						Send(behaviour, "OnDisable");
 					}
+					if (component is Behaviour woken && woken.awoken) Send(woken, "OnDestroy");
 				}
 			}
 			foreach (GameObject go in objects) go.destroyed = true;

@@ -26,5 +26,15 @@ namespace UnityEngine {
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
 		public static float Lerp(float from, float to, float t) { return from + (to - from) * Clamp01(t); }
+		/// <summary>Lerp the short way round: the difference is taken within -180 to 180 degrees.</summary>
+		public static float LerpAngle(float from, float to, float t) {
+			float difference = (to - from) % 360f;
+			if (difference > 180f) {
+				difference -= 360f;
+			} else if (difference < -180f) {
+				difference += 360f;
+			}
+			return from + difference * Clamp01(t);
+		}
 	}
 }
