@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: loads a layout built in code, sends the script
 // messages (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnGUI, OnDisable, ...) as Unity
-// does, OnDestroy on unloading, runs simulated frames at 60 a second with fixed steps of 0.02, coroutines, Instantiate and
-// Destroy, and takes the typed input of the start and the tests.
+// does, OnDestroy on unloading, runs simulated frames at 60 a second with fixed steps of 0.02,
+// coroutines, Instantiate and Destroy, and takes the typed input of the start and the tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
