@@ -43,16 +43,16 @@ public class CamMove : MonoBehaviour {
 	
 	void PreventVerticalCollision() {
 		RaycastHit hit;
-		Vector3 frontPoint = new Vector3(CameraBody.position.x - horizontalOffsetForVerticalCollisionChecks, CameraBody.position.y + heightCheckStart, CameraBody.position.z);
-		if (Physics.Raycast(frontPoint, Vector3.down, out hit, 20)) {
+		Vector3 leftPoint = new Vector3(CameraBody.position.x - horizontalOffsetForVerticalCollisionChecks, CameraBody.position.y + heightCheckStart, CameraBody.position.z);
+		if (Physics.Raycast(leftPoint, Vector3.down, out hit, 20)) {
 			if (hit.point.y + obstacleHeightAffordance > CameraBody.position.y) {
 				Vector3 heightModification = CameraBody.position;
 				heightModification.y = hit.point.y + dodgeHeight;
 				CameraBody.position = heightModification;
 			}
 		}
-		Vector3 backPoint = new Vector3(CameraBody.position.x + horizontalOffsetForVerticalCollisionChecks, CameraBody.position.y + heightCheckStart, CameraBody.position.z);
-		if (Physics.Raycast(backPoint, Vector3.down, out hit, 20)) {
+		Vector3 rightPoint = new Vector3(CameraBody.position.x + horizontalOffsetForVerticalCollisionChecks, CameraBody.position.y + heightCheckStart, CameraBody.position.z);
+		if (Physics.Raycast(rightPoint, Vector3.down, out hit, 20)) {
 			if (hit.point.y + obstacleHeightAffordance > CameraBody.position.y) {
 				Vector3 heightModification = CameraBody.position;
 				heightModification.y = hit.point.y + dodgeHeight;

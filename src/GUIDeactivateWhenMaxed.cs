@@ -40,7 +40,7 @@ public class GUIDeactivateWhenMaxed : MonoBehaviour
 
         // Everything is switched on first, then switched off only if the limit is met, so leaving
         // the limit restores them.
-        Deactivate(ItemsToDeactivate, true);
+        SetItemsActive(ItemsToDeactivate, true);
 
         CheckDataAndSetActivation(dataItem, DeactivationLevel, ItemsToDeactivate);
 
@@ -52,16 +52,16 @@ public class GUIDeactivateWhenMaxed : MonoBehaviour
         //if meet upper limit
         if (minOrMax == DeactivateOnLevel.Max && dataItem.CurrentLevel >= dataItem.MaxLevel)
         {
-            Deactivate(listForActivation, false);
+            SetItemsActive(listForActivation, false);
         }
         //if meet lower limit
         else if (minOrMax == DeactivateOnLevel.Min && dataItem.CurrentLevel <= dataItem.MinLevel)
         {
-            Deactivate(listForActivation, false);
+            SetItemsActive(listForActivation, false);
         }
     }
 
-    void Deactivate(GameObject[] list, bool newState)
+    void SetItemsActive(GameObject[] list, bool newState)
     {
         foreach (GameObject obj in list)
         {

@@ -15,13 +15,13 @@ public class LevelManagerPlayingState : MonoBehaviour {
 	}
 
 	void ScrollLevelSegments () {
-		float distanceThisFrame = MyTime.DeltaTime;
+		float deltaTime = MyTime.DeltaTime;
 		
 		List<GameObject> listOfLevelSegments = LevelManager.Instance.listOfLevelSegments;
 		
 		for (int i = 0; i < listOfLevelSegments.Count; i++) {
 			Transform levelSegmentTrans = listOfLevelSegments[i].transform;
-			levelSegmentTrans.Translate(0, 0, (GameManager.Instance.ScrollVelocity * distanceThisFrame) * -1.0f);
+			levelSegmentTrans.Translate(0, 0, (GameManager.Instance.ScrollVelocity * deltaTime) * -1.0f);
 
 			if (levelSegmentTrans.position.z <= LevelManager.Instance.VanishingPositionOfLevelSegment) {
 				// grab distance for when we back teleport back

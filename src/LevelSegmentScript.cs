@@ -52,11 +52,11 @@ public class LevelSegmentScript : MonoBehaviour {
 				pylon.SetActive(true);
 			}
 		}
-		foreach (GameObject pylon in tutorialTriggers) {
+		foreach (GameObject trigger in tutorialTriggers) {
 			// Tutorial triggers are re-armed through their collider, and the object itself is left
 			// active.
-			if ((pylon.collider != null) && (!pylon.collider.enabled))
-			pylon.collider.enabled = true;
+			if ((trigger.collider != null) && (!trigger.collider.enabled))
+			trigger.collider.enabled = true;
 		}
 	}
 }

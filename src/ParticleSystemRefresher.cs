@@ -14,9 +14,9 @@ public class ParticleSystemRefresher : MonoBehaviour {
 		ActivateParticleSystem(false);
 	}
 	
-	void ActivateParticleSystem(bool arg)
+	void ActivateParticleSystem(bool activate)
 	{
-		if (arg) 
+		if (activate) 
 		{
 			ParticleSystemGO.SetActive(true);
 			// The object is activated before emission is turned on, and on the way off particles

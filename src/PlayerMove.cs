@@ -30,7 +30,7 @@ public class PlayerMove : MonoBehaviour {
 	/// <summary>
 	/// Tells which side slave collider made the contact.
 	/// </summary>
-	private enum direction2 { left, right };
+	private enum CollisionSide { left, right };
 	
 	void OnEnable() 
 	{
@@ -148,36 +148,36 @@ public class PlayerMove : MonoBehaviour {
 		// counted.
 		if (_slaveColliderLeft.IsCollidedWithRebound) 
 		{
-			CollisionRotationCorrection(direction2.left);
+			CollisionRotationCorrection(CollisionSide.left);
 			GameManager.Instance.IncrementGrazeCount();
             EventManager.InvokeLeftSideCollided();
         } 
 		else if (_slaveColliderRight.IsCollidedWithRebound) 
 		{
-			CollisionRotationCorrection(direction2.right);
+			CollisionRotationCorrection(CollisionSide.right);
 			GameManager.Instance.IncrementGrazeCount();
             EventManager.InvokeRightSideCollided();
         }
     }
 	
-	void CollisionRotationCorrection(direction2 sourceOfCollision) 
+	void CollisionRotationCorrection(CollisionSide sourceOfCollision) 
 	{	
 		float angle = 0.0f; 
-		float deltaX = 0.0f;
-		float deltaZ = 0.0f;
+		float reboundVelocityX = 0.0f;
+		float pushbackX = 0.0f;
 		nextRebound = MyTime.CurrentTime + ReboundRate;
 		
-		if (sourceOfCollision == direction2.left) 
+		if (sourceOfCollision == CollisionSide.left) 
 		{
 			angle = leftSideCollisionRotationTarget;
-            deltaX = -sideCollisionVelocity;
-            deltaZ = collisionReboundPushback;
+            reboundVelocityX = -sideCollisionVelocity;
+            pushbackX = collisionReboundPushback;
 		}
 		else
 		{
 			angle = rightSideCollisionRotationTarget;
-            deltaX = sideCollisionVelocity;
-            deltaZ = -collisionReboundPushback;
+            reboundVelocityX = sideCollisionVelocity;
+            pushbackX = -collisionReboundPushback;
         }
 		
 		// LerpAngle takes the short way across 0 and 360 to the side targets 359 and 1, which sit
@@ -186,9 +186,9 @@ public class PlayerMove : MonoBehaviour {
             (_playerTrans.localEulerAngles.y, angle, rotationCorrectionSmooth * MyTime.DeltaTime);
 
         _playerTrans.localEulerAngles = new Vector3(_playerTrans.localEulerAngles.x, newAngle, _playerTrans.localEulerAngles.z);
-		// Translate defaults to local space, so deltaZ moves the car along its own x axis, away
+		// Translate defaults to local space, so pushbackX moves the car along its own x axis, away
 		// from the wall it touched.
-		_playerTrans.Translate(deltaZ, 0.0f, 0.0f);
-        _playerRigidbody.velocity = new Vector3(deltaX, _playerRigidbody.velocity.y, _playerRigidbody.velocity.z);
+		_playerTrans.Translate(pushbackX, 0.0f, 0.0f);
+        _playerRigidbody.velocity = new Vector3(reboundVelocityX, _playerRigidbody.velocity.y, _playerRigidbody.velocity.z);
     }
 }

@@ -27,9 +27,9 @@ public class SlaveColliderReset : MonoBehaviour {
     /// </summary>
     public void SetActive() 
 	{
-		foreach (SlaveCollider goForActivation in _gameObjectsForActivation) 
+		foreach (SlaveCollider slaveCollider in _gameObjectsForActivation) 
 		{
-			goForActivation.Reset();
+			slaveCollider.Reset();
 		}
 	}		
 }

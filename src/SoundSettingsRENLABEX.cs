@@ -10,25 +10,25 @@ public class SoundSettingsRENLABEX : MonoBehaviour {
 	}
 	
 	public void ApplyEnableSounds() {
-		AudioListener camaudiosource = MainCamera.Instance.GetComponent<AudioListener>();
+		AudioListener cameraAudioListener = MainCamera.Instance.GetComponent<AudioListener>();
 	
-		if (!camaudiosource) {
+		if (!cameraAudioListener) {
 			Debug.Log("failed to get AudioListener component of camera");
 			return;
 		}
 		
 		if (AchievementManager.Instance.GetOptionLevel(AchievementManager.Option.EnableSounds) == 2) {
-			camaudiosource.enabled = true;
+			cameraAudioListener.enabled = true;
 			SFXSharepoint.Instance.Get(SharepointKeyBGM1).Play();
 			return;
 		}
 		else if (AchievementManager.Instance.GetOptionLevel(AchievementManager.Option.EnableSounds) == 1) {
-			camaudiosource.enabled = true;
+			cameraAudioListener.enabled = true;
 			SFXSharepoint.Instance.Get(SharepointKeyBGM1).Stop();
 			return;
 		}
 		
-		camaudiosource.enabled = false;
+		cameraAudioListener.enabled = false;
 		SFXSharepoint.Instance.Get(SharepointKeyBGM1).Stop();
 	}
 }
