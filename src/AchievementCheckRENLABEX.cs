@@ -238,8 +238,7 @@ public class AchievementCheckRENLABEX : MonoBehaviour
 			    GameManager.Instance.DistanceTravelledThisLife.Data >= accumulatedDistanceToTravelToUpgradeAchievement04[ii])
 			{
 				// This equals ii here, since the condition above just matched it.
-				int levelToCheck = 0;
-				levelToCheck = AchievementManager.Instance.GetAchievementLevel(AchievementManager.Achievement.KingOfTheRoad);
+				int levelToCheck = AchievementManager.Instance.GetAchievementLevel(AchievementManager.Achievement.KingOfTheRoad);
 
 				switch(levelToCheck)
 				{

@@ -22,8 +22,7 @@ public class AppAchievementScreenState : MonoBehaviour {
 	}
 	
 	private void ProcessInput(InputCommand command) {
-		InputCommand com = command;
-		switch (com) {
+		switch (command) {
 			case InputCommand.Back:
 				AppStateManager.Instance.TransitionToState(AppStateManager.StateName.MainMenu);
 			break;

@@ -21,7 +21,7 @@ public class ButtonTest : MonoBehaviour {
     public void Start()
     {
         singleton = this;
-        Debug.Log(name.ToString() + " Start()");
+        Debug.Log(name + " Start()");
         // Transform.Find only looks through direct children by name.
         if (transform.Find("ChildGOTest"))
         {

@@ -29,9 +29,7 @@ public class CamFOVSpeedAdjustmentScript : MonoBehaviour {
 		float speedRelativeToIntiFOV = Mathf.Clamp(speed - speedForDefaultFOV, 0, computationDenominator);
 		float degreeRangeForFOV = Mathf.Clamp(maxFOV - defaultFOV, 0, 9999);
 		float newFOV = defaultFOV + speedRelativeToIntiFOV / computationDenominator * degreeRangeForFOV;
-		float actualFOVadjustment = Mathf.Lerp(camera.fov, newFOV, smoothForFOVchange * MyTime.DeltaTime);
-
-		camera.fov = actualFOVadjustment;
+		camera.fov = Mathf.Lerp(camera.fov, newFOV, smoothForFOVchange * MyTime.DeltaTime);
 	}
 	
 	void InitComputations() {

@@ -60,8 +60,7 @@ public class ComboRENLABEX : MonoBehaviour
     /// </summary>
     public void UpdateComboLevel()
     {
-        int currentLevel = GameManager.Instance.ComboLevel.Data;
-        currentLevel = (int)((GameManager.Instance.ComboMeter / 100) * comboLevelMax + comboLevelAdditional);
+        int currentLevel = (int)((GameManager.Instance.ComboMeter / 100) * comboLevelMax + comboLevelAdditional);
         currentLevel = (int)Mathf.Clamp(currentLevel, comboLevelMin, AchievementManager.Instance.GetUpgradeLevel(AchievementManager.Upgrade.ComboBoost));
         GameManager.Instance.ComboLevel.Data = currentLevel;
     }

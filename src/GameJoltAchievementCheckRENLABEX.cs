@@ -84,27 +84,21 @@ public class GameJoltAchievementCheckRENLABEX : MonoBehaviour {
 		}
 
 		bool retVal = false;
-		int[] localAchievementsIDs;
 		switch (achievementType) {
 		case Achievements.InterstateHauler:
-			localAchievementsIDs = GameJoltInterface.InterstateHauler;
-			retVal = AwardAchievement(currentLevel, localAchievementsIDs);
+			retVal = AwardAchievement(currentLevel, GameJoltInterface.InterstateHauler);
 			break;
 		case Achievements.LoneRoadSurvivor:
-			localAchievementsIDs = GameJoltInterface.LoneRoadSurvivor;
-			retVal = AwardAchievement(currentLevel, localAchievementsIDs);
+			retVal = AwardAchievement(currentLevel, GameJoltInterface.LoneRoadSurvivor);
 			break;
 		case Achievements.GetawayDriver:
-			localAchievementsIDs = GameJoltInterface.GetawayDriver;
-			retVal = AwardAchievement(currentLevel, localAchievementsIDs);
+			retVal = AwardAchievement(currentLevel, GameJoltInterface.GetawayDriver);
 			break;
 		case Achievements.TrickedOutRider:
-			localAchievementsIDs = GameJoltInterface.TrickedOutRider;
-			retVal = AwardAchievement(currentLevel, localAchievementsIDs);
+			retVal = AwardAchievement(currentLevel, GameJoltInterface.TrickedOutRider);
 			break;
 		case Achievements.KingOfTheRoad:
-			localAchievementsIDs = GameJoltInterface.KingOfTheRoad;
-			retVal = AwardAchievement(currentLevel, localAchievementsIDs);
+			retVal = AwardAchievement(currentLevel, GameJoltInterface.KingOfTheRoad);
 			break;
 		}
 		return retVal;

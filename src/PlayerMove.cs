@@ -91,10 +91,8 @@ public class PlayerMove : MonoBehaviour {
 	
 	void RotateCarToFaceLane()
 	{
-		Quaternion q = MyQuaternion.RotateToward
+		_playerTrans.rotation = MyQuaternion.RotateToward
             (_playerTrans, LaneManager.Instance.GetCurrentLaneFace(), MyTime.DeltaTime * PlayerRotationSpeed);
-        
-        _playerTrans.rotation = q;
     }
 	
 	void ClampCarRotation() 
