@@ -40,9 +40,9 @@ public class ComboRENLABEX : MonoBehaviour
         float comboMeterValue = GameManager.Instance.ComboMeter;
         comboMeterValue -= comboMeterValue * ComboMeterDecayPercent * Time.deltaTime;
 
-        if (comboMeterValue < 1)
+        if (comboMeterValue < comboMeterMin)
         {
-            comboMeterValue = 1;
+            comboMeterValue = comboMeterMin;
         }
 
         GameManager.Instance.ComboMeter = comboMeterValue;
@@ -60,7 +60,7 @@ public class ComboRENLABEX : MonoBehaviour
     /// </summary>
     public void UpdateComboLevel()
     {
-        int currentLevel = (int)((GameManager.Instance.ComboMeter / 100) * comboLevelMax + comboLevelAdditional);
+        int currentLevel = (int)((GameManager.Instance.ComboMeter / comboMeterMax) * comboLevelMax + comboLevelAdditional);
         currentLevel = (int)Mathf.Clamp(currentLevel, comboLevelMin, AchievementManager.Instance.GetUpgradeLevel(AchievementManager.Upgrade.ComboBoost));
         GameManager.Instance.ComboLevel.Data = currentLevel;
     }

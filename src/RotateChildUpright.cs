@@ -25,6 +25,6 @@ public class RotateChildUpright : MonoBehaviour {
 	{
 		// Negating every Euler component at once does not always undo the parent's rotation when
 		// more than one axis is turned.
-		_childTrans.localEulerAngles = new Vector3 (0,0,0) - _parentTrans.localEulerAngles;
+		_childTrans.localEulerAngles = Vector3.zero - _parentTrans.localEulerAngles;
 	}
 }
