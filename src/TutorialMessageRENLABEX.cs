@@ -19,7 +19,7 @@ public class TutorialMessageRENLABEX : MonoBehaviour {
 	/// <summary>
 	/// Key under which the current tutorial message is registered with DataSharepoint in Start.
 	/// </summary>
-	public string SharepointKeyForAccumulatedPointsThisGame = "tutorialMessage";
+	public string SharepointKeyForTutorialMessage = "tutorialMessage";
 
 	
 	/// <summary>
@@ -105,7 +105,7 @@ public class TutorialMessageRENLABEX : MonoBehaviour {
 	/// Datamining
 	/// </summary>
 	private void LinkSharepointData() {
-		DataSharepoint.Instance.SetReferableString(SharepointKeyForAccumulatedPointsThisGame,
+		DataSharepoint.Instance.SetReferableString(SharepointKeyForTutorialMessage,
 		                                           GameManager.Instance.CurrentTutorialMessage);
 	}
 	
